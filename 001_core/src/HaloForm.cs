@@ -194,6 +194,7 @@ namespace core {
             if (this.selectedMeta.Interface != null) {
                 this.MetaGrid.SelectedObject = this.selectedMeta.Interface.Header;
             }
+            this.MetaTree.ContextMenuStrip = this.selectedMeta.TagType == "sbsp" ? this.sbspConvertContext : this.selectedMeta.TagType == "coll" ? this.collConvertContext : this.metaTreeContext;
             this.Enabled = true;
         }
 
