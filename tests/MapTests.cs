@@ -3,6 +3,7 @@ namespace core.Tests {
     using System;
     using System.IO;
     using System.Linq;
+    using System.Reflection;
     using System.Windows.Forms;
     using Xunit;
 
@@ -65,6 +66,14 @@ namespace core.Tests {
             int signature = Signature(bytes);
             Assert.Equal(signature, BitConverter.ToInt32(bytes, 720));
             Assert.NotEqual(BitConverter.ToInt32(File.ReadAllBytes("data/sample.map"), 720), signature);
+        }
+
+        [Fact]
+        public void MapAndMetaMenusWaitForAMapAndATag() {
+            HaloForm form = new HaloForm();
+            foreach (string menu in new[] { "menuBarItem3", "menuBarItem4" }) {
+                Assert.False(((ToolStripItem)typeof(HaloForm).GetField(menu, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Enabled);
+            }
         }
 
         [Fact]

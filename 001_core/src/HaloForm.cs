@@ -123,6 +123,7 @@ namespace core {
             this.Text = this.map.Map_Header.MapName + " - " + this.map.FilePath;
             // The tag list is rebuilt in whichever view metatreedisplaytype holds.
             this.AddMetasToTreeview();
+            this.menuBarItem4.Enabled = true;
         }
 
         private void menuButtonItem2_Activate(object sender, EventArgs e) {
@@ -180,10 +181,12 @@ namespace core {
                     this.tagnumber = -1;
                     break;
             }
-            // A -1 clears the selection, so the Meta menu actions have no selected tag until
-            // another node is picked.
+            // A -1 clears the selection, so the Meta menu stays disabled until another node is
+            // picked.
+            this.menuBarItem3.Enabled = this.tagnumber != -1;
             if (this.tagnumber == -1) {
                 this.selectedMeta = null;
+                this.MetaTree.ContextMenuStrip = this.metaTreeContext;
                 return;
             }
             // The form stays disabled while the meta is read, which blocks further clicks from
@@ -248,7 +251,9 @@ namespace core {
                 MessageBox.Show("Pick a model");
             } else {
                 FolderBrowserDialog dialog = new FolderBrowserDialog();
-                dialog.ShowDialog();
+                if (dialog.ShowDialog() == DialogResult.Cancel) {
+                    return;
+                }
                 core.H2.mode selectedJMS = (core.H2.mode)this.selectedMeta.Interface.Header.GetChunk(0);
                 foreach (core.H2.mode.Part_Layout chunk in selectedJMS.Part.Chunks) {
                     EndianIO io = new EndianIO(dialog.SelectedPath + @"\" + "Original[" + chunk.Chunk_Number.ToString() + "]" + ".data", core.IO.EndianType.LittleEndian);
@@ -557,6 +562,7 @@ namespace core {
             this.menuBarItem3.Items.AddRange(new TD.SandBar.ToolbarItemBase[] {
             this.menuButtonItem6,
             this.menuButtonItem7});
+            this.menuBarItem3.Enabled = false;
             this.menuBarItem3.Text = "Meta";
             // 
             // menuButtonItem6
@@ -608,6 +614,7 @@ namespace core {
             this.menuButtonItem5,
             this.menuButtonItem15,
             this.objectrelocator});
+            this.menuBarItem4.Enabled = false;
             this.menuBarItem4.Text = "Map";
             // 
             // menuButtonItem12
