@@ -1,28 +1,3 @@
-namespace core
-{
-    /// <summary>
-    /// Internal is zero, so it is what an unassigned MapTypes field holds.
-    /// </summary>
-    public enum MapTypes
-    {
-        Internal,
-        MainMenu,
-        SPShared,
-        MPShared,
-        Bitmaps
-    };
-}
-namespace core.IO
-{
-    /// <summary>
-    /// BigEndian is zero and therefore the default for an unassigned field.
-    /// </summary>
-    public enum EndianType
-    {
-        BigEndian,
-        LittleEndian
-    };
-}
 namespace core.TagInterface
 {
     /// <summary>
