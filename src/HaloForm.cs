@@ -111,8 +111,7 @@ namespace core {
         }
 
         private void toolStripMenuItem1_Click(object sender, EventArgs e) {
-            CollisionConverter converter = new CollisionConverter(this.selectedMeta.Tag_Number, this.map);
-            converter.ShowDialog();
+            new CollisionConverter(this.selectedMeta.Tag_Number, this.map).ShowDialog();
         }
 
         private void menuButtonItem1_Activate(object sender, EventArgs e) {
@@ -137,8 +136,7 @@ namespace core {
             }
             // The file is read with the open map's version, so a map must be open first. Only its
             // header is shown.
-            DecompiledTagInterface interface2 = new DecompiledTagInterface(dialog.FileName, this.map.HaloVersion, false);
-            this.MetaGrid.SelectedObject = interface2.Header;
+            this.MetaGrid.SelectedObject = new DecompiledTagInterface(dialog.FileName, this.map.HaloVersion, false).Header;
         }
 
         private void menuButtonItem4_Activate(object sender, EventArgs e) {
@@ -146,10 +144,9 @@ namespace core {
             if (dialog.ShowDialog() == DialogResult.Cancel) {
                 return;
             }
-            DecompiledTagInterface interface2 = new DecompiledTagInterface(dialog.FileName, this.map.HaloVersion, false);
             // This uses the selected meta's offset and magic, so a tag must be selected as well as
             // a map opened.
-            Meta meta = TagCompiler.CompileMetaFromTagInterface(interface2, this.selectedMeta.Offset, this.selectedMeta.Magic);
+            Meta meta = TagCompiler.CompileMetaFromTagInterface(new DecompiledTagInterface(dialog.FileName, this.map.HaloVersion, false), this.selectedMeta.Offset, this.selectedMeta.Magic);
             meta.SaveMetaToFile(@"C:\newcompiled.data");
         }
 
@@ -159,23 +156,18 @@ namespace core {
         }
 
         /// <summary>
-        /// This handler is attached to NodeMouseClick, so it runs on every single click of a node.
-        /// In folder view the node's Tag holds the tag number. In tag-type view the node text is
-        /// the tag name and the parent's text is the tag type, so a top-level type node has no
-        /// parent and gives -1.
+        /// This runs on every single click of a node. In folder view the node's Tag holds the tag
+        /// number. In tag-type view the node text is the tag name and the parent's text is the tag
+        /// type, so a top-level type node has no parent and gives -1.
         /// </summary>
-        private void MetaTree_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e) {
-            string text = "";
-            string tagType = "";
+        private void MetaTree_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e) {
             switch (this.metatreedisplaytype) {
                 case FormFunctions.MetaView.Folder:
                     this.tagnumber = (int)e.Node.Tag;
                     break;
                 case FormFunctions.MetaView.TagType:
                     if ((e.Node != null) && (e.Node.Parent != null)) {
-                        text = e.Node.Text;
-                        tagType = e.Node.Parent.Text;
-                        this.tagnumber = this.map.FindByNameAndTagType(tagType, text);
+                        this.tagnumber = this.map.FindByNameAndTagType(e.Node.Parent.Text, e.Node.Text);
                         break;
                     }
                     this.tagnumber = -1;
@@ -224,12 +216,11 @@ namespace core {
         }
 
         private void menuButtonItem12_Activate(object sender, EventArgs e) {
-            DateTime now = DateTime.Now;
+            DateTime start = DateTime.Now;
             // The elapsed time is shown as a TimeSpan string; for about 83.5 seconds this is
             // 00:01:23.5000000.
             TagDecompiler.DecompileMap(this.map, ProgramSettings.OverwriteExistingTags);
-            DateTime time2 = DateTime.Now;
-            MessageBox.Show((time2 - now).ToString());
+            MessageBox.Show((DateTime.Now - start).ToString());
         }
 
         private void menuButtonItem11_Activate(object sender, EventArgs e) {
@@ -241,8 +232,7 @@ namespace core {
         }
 
         private void menuButtonItem13_Activate(object sender, EventArgs e) {
-            core.Rebuilder.Rebuilder rebuilder = new core.Rebuilder.Rebuilder(this.map);
-            rebuilder.ShowDialog();
+            new core.Rebuilder.Rebuilder(this.map).ShowDialog();
         }
 
         private void menuButtonItem14_Activate(object sender, EventArgs e) {
@@ -256,7 +246,7 @@ namespace core {
                 }
                 core.H2.mode selectedJMS = (core.H2.mode)this.selectedMeta.Interface.Header.GetChunk(0);
                 foreach (core.H2.mode.Part_Layout chunk in selectedJMS.Part.Chunks) {
-                    EndianIO io = new EndianIO(dialog.SelectedPath + @"\" + "Original[" + chunk.Chunk_Number.ToString() + "]" + ".data", core.IO.EndianType.LittleEndian);
+                    EndianIO io = new EndianIO(dialog.SelectedPath + @"\Original[" + chunk.Chunk_Number + "].data", EndianType.LittleEndian);
                     io.Open();
                     // Truncating first stops a shorter output from keeping trailing bytes of an
                     // older file with the same name.
@@ -266,7 +256,7 @@ namespace core {
                     io.Close();
                     chunk.Visual_Raw.DecompileRawData();
                     chunk.Visual_Raw.CompileRawData();
-                    io = new EndianIO(dialog.SelectedPath + @"\" + "New[" + chunk.Chunk_Number.ToString() + "]" + ".data", core.IO.EndianType.LittleEndian);
+                    io = new EndianIO(dialog.SelectedPath + @"\New[" + chunk.Chunk_Number + "].data", EndianType.LittleEndian);
                     io.Open();
                     io.Out.BaseStream.SetLength(0L);
                     io.Out.SeekTo(0);
@@ -277,13 +267,11 @@ namespace core {
         }
 
         private void menuButtonItem15_Activate(object sender, EventArgs e) {
-            Builder.Builder builder = new Builder.Builder(this.map);
-            builder.ShowDialog();
+            new Builder.Builder(this.map).ShowDialog();
         }
 
         private void objectrelocator_Activate(object sender, EventArgs e) {
-            ObjectRelocator.ObjectRelocator relocator = new ObjectRelocator.ObjectRelocator(this.map);
-            relocator.ShowDialog();
+            new ObjectRelocator.ObjectRelocator(this.map).ShowDialog();
         }
 
         private void dockControl2_Closing(object sender, CancelEventArgs e) {
@@ -365,7 +353,7 @@ namespace core {
             this.MetaTree.Name = "MetaTree";
             this.MetaTree.Size = new System.Drawing.Size(482, 416);
             this.MetaTree.TabIndex = 5;
-            this.MetaTree.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.MetaTree_NodeMouseDoubleClick);
+            this.MetaTree.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.MetaTree_NodeMouseClick);
             // 
             // metaTreeContext
             // 
